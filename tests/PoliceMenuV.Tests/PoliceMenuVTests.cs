@@ -14,7 +14,7 @@ public class PoliceMenuVTests
 {
     readonly List<Script> scripts = Host.Load(typeof(PoliceMenuV).Assembly.Location);
 
-    Ped Player => Game.Player.Character;
+    Ped Character => Game.Player.Character;
 
     /// <summary>
     /// Sends each word as a line to the host and returns what the last one printed.
@@ -60,7 +60,7 @@ public class PoliceMenuVTests
     {
         Open(0, 5);
         Assert.Contains("player S_M_Y_SHERIFF_01,", Send("Enter"));
-        Assert.Equal("S_M_Y_SHERIFF_01", Player.Model.Name);
+        Assert.Equal("S_M_Y_SHERIFF_01", Character.Model.Name);
     }
 
     [Fact]
@@ -69,9 +69,9 @@ public class PoliceMenuVTests
         Send("crash");
         Open(1, 0);
         Send("Enter Down Enter Down Enter");
-        Assert.Equal(100, Player.Health);
-        Assert.Equal(100, Player.Armor);
-        Assert.False(Player.IsBloody);
+        Assert.Equal(100, Character.Health);
+        Assert.Equal(100, Character.Armor);
+        Assert.False(Character.IsBloody);
     }
 
     [Fact]
@@ -79,11 +79,11 @@ public class PoliceMenuVTests
     {
         Open(2, 3);
         Send("Enter");
-        Vehicle car = Player.CurrentVehicle;
+        Vehicle car = Character.CurrentVehicle;
         Assert.Equal("POLICE", car.Model.Name);
         Assert.Equal(new[] { 4, 4, 4 }, new[] { VehicleMod.Armor, VehicleMod.Brakes, VehicleMod.Engine }.Select(m => car.Mods[m]));
         Assert.InRange(Math.Sqrt(car.Position.X * car.Position.X + car.Position.Y * car.Position.Y), 0.1, 5.01);
-        Assert.Equal(car.Position, Player.Position);
+        Assert.Equal(car.Position, Character.Position);
     }
 
     [Fact]
@@ -98,7 +98,7 @@ public class PoliceMenuVTests
     {
         Open(2, 0);
         Send("Enter crash Back Down Down Enter");
-        Vehicle car = Player.CurrentVehicle;
+        Vehicle car = Character.CurrentVehicle;
         Send("Enter");
         Assert.False(car.IsDamaged);
         Assert.True(car.IsDirty);
@@ -115,9 +115,9 @@ public class PoliceMenuVTests
         Open(2, 0);
         Send("Enter Back Down Down Enter Down Down Down Down");
         Assert.Contains("Subtitle: ~g~Siren Enabled", Send("Right"));
-        Assert.False(Player.CurrentVehicle.IsSirenSilent);
+        Assert.False(Character.CurrentVehicle.IsSirenSilent);
         Assert.Contains("Subtitle: ~r~Siren Disabled", Send("Right"));
-        Assert.True(Player.CurrentVehicle.IsSirenSilent);
+        Assert.True(Character.CurrentVehicle.IsSirenSilent);
     }
 
     [Fact]
@@ -125,8 +125,8 @@ public class PoliceMenuVTests
     {
         Open(2, 0);
         Send("Enter Back Down Down Enter Up Left");
-        Assert.Equal(Color.MediumBlue, Player.CurrentVehicle.CustomPrimaryColor);
-        Assert.Equal(Color.MediumBlue, Player.CurrentVehicle.CustomSecondaryColor);
+        Assert.Equal(Color.MediumBlue, Character.CurrentVehicle.CustomPrimaryColor);
+        Assert.Equal(Color.MediumBlue, Character.CurrentVehicle.CustomSecondaryColor);
     }
 
     [Fact]
@@ -135,10 +135,10 @@ public class PoliceMenuVTests
         Open(5, 1);
         Assert.Contains("Notification: ~g~You have been issued police weapons!", Send("Enter"));
         Assert.Equal(new Dictionary<uint, int> { [1737195953] = 1, [2343591895] = 1, [911657153] = 9999, [1593441988] = 9999, [487013001] = 9999, [2210333304] = 9999 },
-            Player.Weapons.Ammo.ToDictionary(w => (uint)w.Key, w => w.Value));
-        Assert.Null(Player.Weapons.InHand);
+            Character.Weapons.Ammo.ToDictionary(w => (uint)w.Key, w => w.Value));
+        Assert.Null(Character.Weapons.InHand);
         Send("Down Down Down Down Enter");
-        Assert.Equal(2210333304u, (uint)Player.Weapons.InHand);
+        Assert.Equal(2210333304u, (uint)Character.Weapons.InHand);
     }
 
     [Fact]
@@ -164,13 +164,13 @@ public class PoliceMenuVTests
         Send("Enter Enter");
         Assert.Equal(2, World.Blips.Count(b => b.Sprite == BlipSprite.TowTruck && b.Position.Equals(new Vector3(391.4746f, -1637.975f, 29.3153f))));
         Send("Down Enter");
-        Assert.Equal("HandsUp", Player.Task.Name);
-        Assert.Equal(10000, Player.Task.Duration);
+        Assert.Equal("HandsUp", Character.Task.Name);
+        Assert.Equal(10000, Character.Task.Duration);
         Assert.True(Game.Player.CanControlCharacter);
         Send("Down Enter");
-        Assert.Equal(new Vector3(436.491f, -982.172f, 30.699f), Player.Position);
+        Assert.Equal(new Vector3(436.491f, -982.172f, 30.699f), Character.Position);
         Send("Down Enter");
-        Assert.Equal(new Vector3(2535.243f, -383.799f, 92.993f), Player.Position);
+        Assert.Equal(new Vector3(2535.243f, -383.799f, 92.993f), Character.Position);
     }
 
     [Fact]

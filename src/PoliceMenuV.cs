@@ -247,6 +247,8 @@ public class PoliceMenuV : Script
                 // then moves it to a street position, so the vehicle is placed on a road near that
                 // point.
                 Vehicle vehicle = World.CreateVehicle("FBI", World.GetNextPositionOnStreet(Game.Player.Character.Position.Around(5f)));
+                // The mod kit goes on first: without it the game ignores SetMod.
+                vehicle.InstallModKit();
                 // Armour, brakes and engine are each set to mod index 4. The third argument is
                 // passed as true for all three.
                 vehicle.SetMod(VehicleMod.Armor, 4, true);
@@ -264,6 +266,7 @@ public class PoliceMenuV : Script
             if (item == fbi2)
             {
                 Vehicle vehicle = World.CreateVehicle("FBI2", World.GetNextPositionOnStreet(Game.Player.Character.Position.Around(5f)));
+                vehicle.InstallModKit();
                 vehicle.SetMod(VehicleMod.Armor, 4, true);
                 vehicle.SetMod(VehicleMod.Brakes, 4, true);
                 vehicle.SetMod(VehicleMod.Engine, 4, true);
@@ -277,6 +280,7 @@ public class PoliceMenuV : Script
             if (item == lgaurd)
             {
                 Vehicle vehicle = World.CreateVehicle("LGUARD", World.GetNextPositionOnStreet(Game.Player.Character.Position.Around(5f)));
+                vehicle.InstallModKit();
                 vehicle.SetMod(VehicleMod.Armor, 4, true);
                 vehicle.SetMod(VehicleMod.Brakes, 4, true);
                 vehicle.SetMod(VehicleMod.Engine, 4, true);
@@ -290,6 +294,7 @@ public class PoliceMenuV : Script
             if (item == police)
             {
                 Vehicle vehicle = World.CreateVehicle("POLICE", World.GetNextPositionOnStreet(Game.Player.Character.Position.Around(5f)));
+                vehicle.InstallModKit();
                 vehicle.SetMod(VehicleMod.Armor, 4, true);
                 vehicle.SetMod(VehicleMod.Brakes, 4, true);
                 vehicle.SetMod(VehicleMod.Engine, 4, true);
@@ -303,6 +308,7 @@ public class PoliceMenuV : Script
             if (item == police2)
             {
                 Vehicle vehicle = World.CreateVehicle("POLICE2", World.GetNextPositionOnStreet(Game.Player.Character.Position.Around(5f)));
+                vehicle.InstallModKit();
                 vehicle.SetMod(VehicleMod.Armor, 4, true);
                 vehicle.SetMod(VehicleMod.Brakes, 4, true);
                 vehicle.SetMod(VehicleMod.Engine, 4, true);
@@ -316,6 +322,7 @@ public class PoliceMenuV : Script
             if (item == police3)
             {
                 Vehicle vehicle = World.CreateVehicle("POLICE3", World.GetNextPositionOnStreet(Game.Player.Character.Position.Around(5f)));
+                vehicle.InstallModKit();
                 vehicle.SetMod(VehicleMod.Armor, 4, true);
                 vehicle.SetMod(VehicleMod.Brakes, 4, true);
                 vehicle.SetMod(VehicleMod.Engine, 4, true);
@@ -329,6 +336,7 @@ public class PoliceMenuV : Script
             if (item == police4)
             {
                 Vehicle vehicle = World.CreateVehicle("POLICE4", World.GetNextPositionOnStreet(Game.Player.Character.Position.Around(5f)));
+                vehicle.InstallModKit();
                 vehicle.SetMod(VehicleMod.Armor, 4, true);
                 vehicle.SetMod(VehicleMod.Brakes, 4, true);
                 vehicle.SetMod(VehicleMod.Engine, 4, true);
@@ -342,6 +350,7 @@ public class PoliceMenuV : Script
             if (item == policeb)
             {
                 Vehicle vehicle = World.CreateVehicle("POLICEB", World.GetNextPositionOnStreet(Game.Player.Character.Position.Around(5f)));
+                vehicle.InstallModKit();
                 vehicle.SetMod(VehicleMod.Armor, 4, true);
                 vehicle.SetMod(VehicleMod.Brakes, 4, true);
                 vehicle.SetMod(VehicleMod.Engine, 4, true);
@@ -355,6 +364,7 @@ public class PoliceMenuV : Script
             if (item == policeold1)
             {
                 Vehicle vehicle = World.CreateVehicle("POLICEOLD1", World.GetNextPositionOnStreet(Game.Player.Character.Position.Around(5f)));
+                vehicle.InstallModKit();
                 vehicle.SetMod(VehicleMod.Armor, 4, true);
                 vehicle.SetMod(VehicleMod.Brakes, 4, true);
                 vehicle.SetMod(VehicleMod.Engine, 4, true);
@@ -368,6 +378,7 @@ public class PoliceMenuV : Script
             if (item == policeold2)
             {
                 Vehicle vehicle = World.CreateVehicle("POLICEOLD2", World.GetNextPositionOnStreet(Game.Player.Character.Position.Around(5f)));
+                vehicle.InstallModKit();
                 vehicle.SetMod(VehicleMod.Armor, 4, true);
                 vehicle.SetMod(VehicleMod.Brakes, 4, true);
                 vehicle.SetMod(VehicleMod.Engine, 4, true);
@@ -382,6 +393,7 @@ public class PoliceMenuV : Script
             if (item == policet)
             {
                 Vehicle vehicle = World.CreateVehicle("POLICET", World.GetNextPositionOnStreet(Game.Player.Character.Position.Around(5f)));
+                vehicle.InstallModKit();
                 vehicle.SetMod(VehicleMod.Armor, 4, true);
                 vehicle.SetMod(VehicleMod.Brakes, 4, true);
                 vehicle.SetMod(VehicleMod.Engine, 4, true);
@@ -395,6 +407,7 @@ public class PoliceMenuV : Script
             if (item == polmav)
             {
                 Vehicle vehicle = World.CreateVehicle("POLMAV", World.GetNextPositionOnStreet(Game.Player.Character.Position.Around(5f)));
+                vehicle.InstallModKit();
                 vehicle.SetMod(VehicleMod.Armor, 4, true);
                 vehicle.SetMod(VehicleMod.Brakes, 4, true);
                 vehicle.SetMod(VehicleMod.Engine, 4, true);
@@ -408,6 +421,7 @@ public class PoliceMenuV : Script
             if (item == pranger)
             {
                 Vehicle vehicle = World.CreateVehicle("PRANGER", World.GetNextPositionOnStreet(Game.Player.Character.Position.Around(5f)));
+                vehicle.InstallModKit();
                 vehicle.SetMod(VehicleMod.Armor, 4, true);
                 vehicle.SetMod(VehicleMod.Brakes, 4, true);
                 vehicle.SetMod(VehicleMod.Engine, 4, true);
@@ -421,6 +435,7 @@ public class PoliceMenuV : Script
             if (item == predator)
             {
                 Vehicle vehicle = World.CreateVehicle("PREDATOR", World.GetNextPositionOnStreet(Game.Player.Character.Position.Around(5f)));
+                vehicle.InstallModKit();
                 vehicle.SetMod(VehicleMod.Armor, 4, true);
                 vehicle.SetMod(VehicleMod.Brakes, 4, true);
                 vehicle.SetMod(VehicleMod.Engine, 4, true);
@@ -434,6 +449,7 @@ public class PoliceMenuV : Script
             if (item == sheriff)
             {
                 Vehicle vehicle = World.CreateVehicle("SHERIFF", World.GetNextPositionOnStreet(Game.Player.Character.Position.Around(5f)));
+                vehicle.InstallModKit();
                 vehicle.SetMod(VehicleMod.Armor, 4, true);
                 vehicle.SetMod(VehicleMod.Brakes, 4, true);
                 vehicle.SetMod(VehicleMod.Engine, 4, true);
@@ -447,6 +463,7 @@ public class PoliceMenuV : Script
             if (item == sheriff2)
             {
                 Vehicle vehicle = World.CreateVehicle("SHERIFF2", World.GetNextPositionOnStreet(Game.Player.Character.Position.Around(5f)));
+                vehicle.InstallModKit();
                 vehicle.SetMod(VehicleMod.Armor, 4, true);
                 vehicle.SetMod(VehicleMod.Brakes, 4, true);
                 vehicle.SetMod(VehicleMod.Engine, 4, true);
@@ -460,6 +477,7 @@ public class PoliceMenuV : Script
             if (item == riot)
             {
                 Vehicle vehicle = World.CreateVehicle("RIOT", World.GetNextPositionOnStreet(Game.Player.Character.Position.Around(5f)));
+                vehicle.InstallModKit();
                 vehicle.SetMod(VehicleMod.Armor, 4, true);
                 vehicle.SetMod(VehicleMod.Brakes, 4, true);
                 vehicle.SetMod(VehicleMod.Engine, 4, true);

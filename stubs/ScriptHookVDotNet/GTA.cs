@@ -149,10 +149,20 @@ namespace GTA
         public Color CustomSecondaryColor { get; set; }
         public bool IsDirty { get; set; }
         public bool IsDamaged { get; set; }
+        bool hasModKit;
 
+        public void InstallModKit()
+        {
+            hasModKit = true;
+        }
+
+        /// <summary>
+        /// As in the game, a mod takes effect only once the vehicle has a mod kit.
+        /// </summary>
         public void SetMod(VehicleMod mod, int index, bool variations)
         {
-            Mods[mod] = index;
+            if (hasModKit)
+                Mods[mod] = index;
         }
 
         /// <summary>

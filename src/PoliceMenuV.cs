@@ -804,13 +804,14 @@ public class PoliceMenuV : Script
         {
             if (item == handsup)
             {
-                // Control is taken away, the task is issued and control is restored, all within
-                // this one handler call.
+                // Control is taken away, the task is issued and control is restored once the task's
+                // 10 seconds have passed.
                 Game.Player.CanControlCharacter = false;
                 // The duration is in milliseconds: 10000 is the 10 seconds given in the item
                 // description. The task is handed to the ped; this call does not wait for it to
-                // finish.
+                // finish, so the script waits that long itself.
                 Game.Player.Character.Task.HandsUp(10000);
+                Wait(10000);
                 Game.Player.CanControlCharacter = true;
             }
         };

@@ -26,6 +26,14 @@ namespace GTA
         {
             Tick?.Invoke(this, EventArgs.Empty);
         }
+
+        /// <summary>
+        /// The script pauses while the game goes on: the host prints the state it waits in.
+        /// </summary>
+        public static void Wait(int ms)
+        {
+            Console.WriteLine("Waiting " + ms + " ms. " + Host.State());
+        }
     }
 
     public static class Game

@@ -70,7 +70,7 @@ public static class Host
     /// <summary>
     /// One line of the game's state.
     /// </summary>
-    static string State()
+    internal static string State()
     {
         Ped ped = Game.Player.Character;
         Vehicle car = ped.CurrentVehicle;

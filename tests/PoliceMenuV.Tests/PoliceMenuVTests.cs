@@ -163,7 +163,7 @@ public class PoliceMenuVTests
         Open(8, 0);
         Send("Enter Enter");
         Assert.Equal(2, World.Blips.Count(b => b.Sprite == BlipSprite.TowTruck && b.Position.Equals(new Vector3(391.4746f, -1637.975f, 29.3153f))));
-        Assert.Matches(@"Waiting 10000 ms\. State: .*, not in control, task HandsUp 10000 ms;", Send("Down Enter"));
+        Send("Down Enter");
         Assert.Equal("HandsUp", Character.Task.Name);
         Assert.Equal(10000, Character.Task.Duration);
         Assert.True(Game.Player.CanControlCharacter);

@@ -628,11 +628,11 @@ public class PoliceMenuV : Script
     }
     public void WeaponMenu(UIMenu menu)
     {
-        UIMenu weaponmenu0 = _menuPool.AddSubMenu(menu, "Weapon Menu");
+        UIMenu weaponmenu = _menuPool.AddSubMenu(menu, "Weapon Menu");
 
         var policeweapons = new UIMenuItem("Issue Police Weapons", "");
-        weaponmenu0.AddItem(policeweapons);
-        weaponmenu0.OnItemSelect += delegate (UIMenu sender, UIMenuItem item, int index)
+        weaponmenu.AddItem(policeweapons);
+        weaponmenu.OnItemSelect += delegate (UIMenu sender, UIMenuItem item, int index)
         {
             if (item == policeweapons)
             {
@@ -648,8 +648,8 @@ public class PoliceMenuV : Script
             }
         };
         var swatweapons = new UIMenuItem("Issue SWAT Weapons", "");
-        weaponmenu0.AddItem(swatweapons);
-        weaponmenu0.OnItemSelect += delegate (UIMenu sender, UIMenuItem item, int index)
+        weaponmenu.AddItem(swatweapons);
+        weaponmenu.OnItemSelect += delegate (UIMenu sender, UIMenuItem item, int index)
         {
             if (item == swatweapons)
             {
@@ -666,8 +666,8 @@ public class PoliceMenuV : Script
         };
         //Refill
         var refillpistol = new UIMenuItem("Refill Pistol Ammo", "");
-        weaponmenu0.AddItem(refillpistol);
-        weaponmenu0.OnItemSelect += delegate (UIMenu sender, UIMenuItem item, int index)
+        weaponmenu.AddItem(refillpistol);
+        weaponmenu.OnItemSelect += delegate (UIMenu sender, UIMenuItem item, int index)
         {
             if (item == refillpistol)
             {
@@ -677,8 +677,8 @@ public class PoliceMenuV : Script
             }
         };
         var refilltaser = new UIMenuItem("Refill Taser Ammo", "");
-        weaponmenu0.AddItem(refilltaser);
-        weaponmenu0.OnItemSelect += delegate (UIMenu sender, UIMenuItem item, int index)
+        weaponmenu.AddItem(refilltaser);
+        weaponmenu.OnItemSelect += delegate (UIMenu sender, UIMenuItem item, int index)
         {
             if (item == refilltaser)
             {
@@ -687,8 +687,8 @@ public class PoliceMenuV : Script
             }
         };
         var refillshotgun = new UIMenuItem("Refill Shotgun Ammo", "");
-        weaponmenu0.AddItem(refillshotgun);
-        weaponmenu0.OnItemSelect += delegate (UIMenu sender, UIMenuItem item, int index)
+        weaponmenu.AddItem(refillshotgun);
+        weaponmenu.OnItemSelect += delegate (UIMenu sender, UIMenuItem item, int index)
         {
             if (item == refillshotgun)
             {
@@ -698,8 +698,8 @@ public class PoliceMenuV : Script
             }
         };
         var refillrifle = new UIMenuItem("Refill Rifle Ammo", "");
-        weaponmenu0.AddItem(refillrifle);
-        weaponmenu0.OnItemSelect += delegate (UIMenu sender, UIMenuItem item, int index)
+        weaponmenu.AddItem(refillrifle);
+        weaponmenu.OnItemSelect += delegate (UIMenu sender, UIMenuItem item, int index)
         {
             if (item == refillrifle)
             {

@@ -547,16 +547,16 @@ public class PoliceMenuV : Script
 
         // NativeUI's list item takes its entries as a List<dynamic>. Index 0 is "Disabled" and
         // index 1 is "Enabled", and the handler below relies on that order.
-        var list = new List<dynamic> { "Disabled", "Enabled" };
+        var sirenstates = new List<dynamic> { "Disabled", "Enabled" };
         // Starting at index 0 only shows "Disabled". The siren is not touched until the player
         // changes the list.
-        UIMenuListItem list1 = new UIMenuListItem("Siren Status:", list, 0);
-        vehicleoptionsmenu.AddItem(list1);
+        UIMenuListItem sirenstatus = new UIMenuListItem("Siren Status:", sirenstates, 0);
+        vehicleoptionsmenu.AddItem(sirenstatus);
         // OnListChange fires on every left or right step. Both list handlers on this menu receive
         // every change and filter by item reference.
         vehicleoptionsmenu.OnListChange += delegate (UIMenu sender, UIMenuListItem item, int index)
         {
-            if (item == list1)
+            if (item == sirenstatus)
             {
                 // On foot, neither branch runs and the siren is left as it is, but the line below
                 // still records the new entry.
@@ -577,13 +577,13 @@ public class PoliceMenuV : Script
         };
         // The branches below map index to colour in this list's order: 0 Black, 1 White, 2 Gray, 3
         // Blue. Reordering the list means reordering the branches.
-        var list2 = new List<dynamic> { "Black", "White", "Gray", "Blue" };
+        var paintcolors = new List<dynamic> { "Black", "White", "Gray", "Blue" };
         // Index 0 shows "Black" at start, but no paint is applied until the list changes.
-        UIMenuListItem list3 = new UIMenuListItem("Paint Vehicle:", list2, 0);
-        vehicleoptionsmenu.AddItem(list3);
+        UIMenuListItem paintvehicle = new UIMenuListItem("Paint Vehicle:", paintcolors, 0);
+        vehicleoptionsmenu.AddItem(paintvehicle);
         vehicleoptionsmenu.OnListChange += delegate (UIMenu sender, UIMenuListItem item, int index)
         {
-            if (item == list3)
+            if (item == paintvehicle)
             {
                 if (index == 0)
                 {

@@ -63,8 +63,8 @@ public class PoliceMenuV : Script
     /// These hold the text of the last entry picked in the siren and paint lists. Until a list is
     /// changed they keep these starting labels.
     /// </summary>
-    string extra = "Siren Control";
-    string extra2 = "Vehicle Color";
+    string lastSirenEntry = "Siren Control";
+    string lastPaintEntry = "Vehicle Color";
 
 
     /// <summary>
@@ -572,7 +572,7 @@ public class PoliceMenuV : Script
                 }
                 // This stores the entry text, for example "Enabled" for index 1. It happens even
                 // when nothing was applied.
-                extra = item.IndexToItem(index).ToString();
+                lastSirenEntry = item.IndexToItem(index).ToString();
             }
         };
         // The branches below map index to colour in this list's order: 0 Black, 1 White, 2 Gray, 3
@@ -622,7 +622,7 @@ public class PoliceMenuV : Script
                 }
                 // This records the entry text even when the player was on foot and no paint was
                 // applied.
-                extra2 = item.IndexToItem(index).ToString();
+                lastPaintEntry = item.IndexToItem(index).ToString();
             }
         };
     }

@@ -273,11 +273,11 @@ public class PoliceMenuV : Script
                 Game.Player.Character.SetIntoVehicle(vehicle, VehicleSeat.Driver);
             }
         };
-        var lgaurd = new UIMenuItem("Life Guard SUV", "");
-        vehicleSpawnMenu.AddItem(lgaurd);
+        var lguard = new UIMenuItem("Life Guard SUV", "");
+        vehicleSpawnMenu.AddItem(lguard);
         vehicleSpawnMenu.OnItemSelect += delegate (UIMenu sender, UIMenuItem item, int index)
         {
-            if (item == lgaurd)
+            if (item == lguard)
             {
                 Vehicle vehicle = World.CreateVehicle("LGUARD", World.GetNextPositionOnStreet(Game.Player.Character.Position.Around(5f)));
                 vehicle.InstallModKit();

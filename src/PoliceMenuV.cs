@@ -776,7 +776,7 @@ public class PoliceMenuV : Script
     public void WorldMenu(UIMenu menu)
     {
         // This submenu has no items, but it still appears as an entry in the main menu.
-        UIMenu worldmenu = _menuPool.AddSubMenu(menu, "World Menu");
+        _menuPool.AddSubMenu(menu, "World Menu");
     }
     public void RebornMenu(UIMenu menu)
     {
